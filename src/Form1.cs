@@ -628,6 +628,11 @@ namespace SerialCommSample {
             if( serialPort.IsOpen == false ) { labelConnectionStatus.Text = "切断中"; }
         }
 
+        //現在日時を文字列で取得（通信履歴用）
+        private string getDateToString() {
+            return DateTime.Now.ToString( "yyyy/MM/dd HH:mm:ss" );
+        }
+
         //受信時イベント
         delegate void SerialDataRecievedDelegate( string recvData );
         /// <summary>
