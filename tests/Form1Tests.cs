@@ -33,9 +33,9 @@ public class Form1Tests : IDisposable {
     }
 
     // 接続を押し、開いた設定ダイアログでポート名を入れて OK（またはキャンセル）を押します。
-    // 続いて出るメッセージボックスは閉じ、その本文を返します。
-    string Connect( string portName, bool ok ) {
-        string message = null;
+    // 続いてメッセージボックスが出たら閉じて true を返します。
+    bool Connect( string portName, bool ok ) {
+        bool messageShown = false;
         var timer = new System.Windows.Forms.Timer { Interval = 50 };
         timer.Tick += delegate {
             foreach( Form open in Application.OpenForms.Cast<Form>().ToList() ) {
@@ -44,15 +44,15 @@ public class Form1Tests : IDisposable {
                     Find<ComboBox>( dialog, "comboBoxPortName" ).Text = portName;
                     Find<Button>( dialog, ok ? "buttonOK" : "buttonCancel" ).PerformClick();
                 } else if( open != form && dialog == null ) {
-                    message = string.Join( " ", open.Controls.Cast<Control>().Select( c => c.Text ) );
+                    messageShown = true;
                     open.Close();
                 }
             }
         };
         timer.Start();
         Click( "buttonConnect" );
-        timer.Stop();
-        return message;
+        timer.Dispose();
+        return messageShown;
     }
 
     static void WaitFor( Func<bool> done ) {
@@ -104,5 +104,32 @@ public class Form1Tests : IDisposable {
         Assert.Equal( "切断中", Status );
         Click( "button1" );
         Assert.Empty( History );
+    }
+
+    [Fact]
+    public void ConnectToAPortThatIsNotThereShowsTheErrorAndStaysDisconnected() {
+        Assert.True( Connect( "COM9", true ) );
+        Assert.Equal( "切断中", Status );
+    }
+
+    [Fact]
+    public void ConnectSendReceiveAndDisconnect() {
+        var transmit = Find<TextBox>( form, "textTransmit" );
+        Assert.False( Connect( "COM1", true ) );
+        Assert.Equal( "接続中", Status );
+
+        foreach( string command in new[] { "VOLT 12.5", "INP ON", "MEAS:VOLT?" } ) {
+            transmit.Text = command;
+            Click( "button1" );
+        }
+        WaitFor( () => History.Count == 4 );
+        Assert.Matches( @"^\d{4}\D\d\d\D\d\d \d\d:\d\d:\d\d  : 送信 : VOLT 12\.5\r\n$", (string)History[3] );
+        Assert.Contains( " : 受信 : 12.5", (string)History[0] );
+        Assert.Equal( "12.5", Find<TextBox>( form, "textRecieved" ).Text.Trim() );
+
+        Click( "buttonDisconnect" );
+        Assert.Equal( "切断中", Status );
+        Click( "button1" );
+        Assert.Equal( 4, History.Count );
     }
 }
