@@ -65,6 +65,8 @@ public class Form1Tests : IDisposable {
 
     [Fact]
     public void ShortcutButtonsPutTheirCommandIntoTheTransmitBox() {
+        var value = Find<TextBox>( form, "txtWrite_Value" );
+        value.Text = "12.5";
         var expected = new[] {
             Tuple.Create( "btnRead_Volt", "MEAS:VOLT?" ), Tuple.Create( "btnRead_Current", "MEAS:CURR?" ),
             Tuple.Create( "btnRead_Ohm", "MEAS:RES?" ), Tuple.Create( "btnRead_Watt", "MEAS:POW?" ),
@@ -75,20 +77,11 @@ public class Form1Tests : IDisposable {
             Tuple.Create( "btnWrite_CRH", "MODE CRH" ), Tuple.Create( "btnWrite_CV", "MODE CV" ),
             Tuple.Create( "btnWrite_CPC", "MODE CPC" ), Tuple.Create( "btnWrite_CPV", "MODE CPV" ),
             Tuple.Create( "btnWrite_InputON", "INP ON" ), Tuple.Create( "btnWrite_InputOFF", "INP OFF" ),
-        };
-        var transmit = Find<TextBox>( form, "textTransmit" );
-        foreach( var pair in expected ) {
-            Click( pair.Item1 );
-            Assert.Equal( pair.Item2, transmit.Text );
-        }
-
-        var value = Find<TextBox>( form, "txtWrite_Value" );
-        value.Text = "12.5";
-        var setpoints = new[] {
             Tuple.Create( "btnWrite_SetVolt", "VOLT 12.5" ), Tuple.Create( "btnWrite_SetCurrent", "CURR 12.5" ),
             Tuple.Create( "btnWrite_SetOhm", "RES 12.5" ), Tuple.Create( "btnWrite_SetWatt", "POW 12.5" ),
         };
-        foreach( var pair in setpoints ) {
+        var transmit = Find<TextBox>( form, "textTransmit" );
+        foreach( var pair in expected ) {
             Click( pair.Item1 );
             Assert.Equal( pair.Item2, transmit.Text );
         }
