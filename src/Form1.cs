@@ -614,6 +614,9 @@ namespace SerialCommSample {
                     } //if
                 } // if
             } // if
+
+            // フォームを破棄します。
+            serialConfiguration.Dispose();
         }
 
         //切断ボタン
@@ -636,8 +639,8 @@ namespace SerialCommSample {
         //受信時イベント
         delegate void SerialDataRecievedDelegate( string recvData );
         /// <summary>
-        /// This runs on the UI thread by way of Invoke. It shows the whole reply in the receive box
-        /// and puts it at the top of the history, so the newest entry is always first.
+        /// This runs on the UI thread by way of BeginInvoke. It shows the whole reply in the receive
+        /// box and puts it at the top of the history, so the newest entry is always first.
         /// </summary>
         private void SerialDataRecieved( string recvData ) {
             //変数宣言
@@ -657,7 +660,8 @@ namespace SerialCommSample {
 
         /// <summary>
         /// This runs on a serial port worker thread, not the UI thread. Form controls must only be
-        /// touched through Invoke. Invoke blocks this thread until the UI handler returns.
+        /// touched through BeginInvoke. It does not wait for the UI thread, so Close on the UI
+        /// thread cannot deadlock with this handler.
         /// </summary>
         private void serialPort_DataReceived( object sender, System.IO.Ports.SerialDataReceivedEventArgs e ) {
             bool isConfigurationEnabled = true;
@@ -668,8 +672,8 @@ namespace SerialCommSample {
 
             // 変数を初期化します。
             recieveData = null;
-            // The delegate wraps SerialDataRecieved so Invoke can marshal the finished reply onto
-            // the UI thread.
+            // The delegate wraps SerialDataRecieved so BeginInvoke can marshal the finished reply
+            // onto the UI thread.
             SerialDataRecieved_Delegate = new SerialDataRecievedDelegate( SerialDataRecieved );
 
             // データを受信します。
@@ -682,16 +686,14 @@ namespace SerialCommSample {
                 // same chunk as other text, the reply stays in the buffer and is shown with the
                 // next one.
                 this.COMRevieveBuffer += recieveData;
-                // A lone "\r" chunk is appended a second time here with "\n" added. So the shown
-                // reply ends in "\r\r\n" when the chunk was "\r".
                 if( recieveData == "\r" ) {
                     //"\r"→"\r\n"に置換
                     recieveData += "\n";
-                    this.COMRevieveBuffer += recieveData;
+                    this.COMRevieveBuffer += "\n";
                     // スレッド間コミュニケーションの問題を回避するため、
-                    // デリゲートを作成して、Invokeメソッドを使用して
+                    // デリゲートを作成して、BeginInvokeメソッドを使用して
                     // メソッドを呼び出します。
-                    this.Invoke( SerialDataRecieved_Delegate, new object[] { this.COMRevieveBuffer } );
+                    this.BeginInvoke( SerialDataRecieved_Delegate, new object[] { this.COMRevieveBuffer } );
 
                     //受信文字列を空に
                     this.COMRevieveBuffer = "";
@@ -700,14 +702,12 @@ namespace SerialCommSample {
                 if( recieveData == "\n" ) {
                     //"\n"→"\n\n"に置換
                     recieveData += "\n";
-                    // A lone "\n" chunk is appended again as "\n\n". The shown reply then ends in
-                    // three newlines.
-                    this.COMRevieveBuffer += recieveData;
+                    this.COMRevieveBuffer += "\n";
 
                     // スレッド間コミュニケーションの問題を回避するため、
-                    // デリゲートを作成して、Invokeメソッドを使用して
+                    // デリゲートを作成して、BeginInvokeメソッドを使用して
                     // メソッドを呼び出します。
-                    this.Invoke( SerialDataRecieved_Delegate, new object[] { this.COMRevieveBuffer } );
+                    this.BeginInvoke( SerialDataRecieved_Delegate, new object[] { this.COMRevieveBuffer } );
 
                     //受信文字列を空に
                     this.COMRevieveBuffer = "";

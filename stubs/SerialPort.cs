@@ -58,7 +58,7 @@ namespace System.IO.Ports {
             }
         }
 
-        // Does not wait for the worker: it may be blocked in the handler's Invoke onto this thread.
+        // Does not wait for the worker: it ends by itself once it sees the port closed.
         public void Close() {
             lock( sync ) {
                 worker = null;
