@@ -688,7 +688,6 @@ namespace SerialCommSample {
                 this.COMRevieveBuffer += recieveData;
                 if( recieveData == "\r" ) {
                     //"\r"→"\r\n"に置換
-                    recieveData += "\n";
                     this.COMRevieveBuffer += "\n";
                     // スレッド間コミュニケーションの問題を回避するため、
                     // デリゲートを作成して、BeginInvokeメソッドを使用して
@@ -701,7 +700,6 @@ namespace SerialCommSample {
                 //改行で受信時
                 if( recieveData == "\n" ) {
                     //"\n"→"\n\n"に置換
-                    recieveData += "\n";
                     this.COMRevieveBuffer += "\n";
 
                     // スレッド間コミュニケーションの問題を回避するため、
