@@ -567,9 +567,6 @@ namespace SerialCommSample {
 
         //接続ボタン
         private void buttonConnect_Click(object sender, EventArgs e) {
-            // The flag is never changed. It only stands for true in the comparisons with IsOpen
-            // and IsConfigurationEnabled below.
-            bool isConfigurationEnabled = true;
             // フォームのインスタンスを作成します。
             formSerialConfiguration serialConfiguration = null;
 
@@ -585,7 +582,7 @@ namespace SerialCommSample {
                 serialConfiguration.ShowDialog();
                 // The dialog reports whether its settings should be applied. When it is dismissed
                 // without them, the port is left untouched and closed.
-                if( serialConfiguration.IsConfigurationEnabled == isConfigurationEnabled ) {
+                if( serialConfiguration.IsConfigurationEnabled ) {
                     // フォーム（ダイアログボックス）で入力された設定をSerialPortの
                     // プロパティに設定します。
                     try {
@@ -609,7 +606,7 @@ namespace SerialCommSample {
                     }
                     // The label is changed only if Open succeeded. A failed open leaves the port
                     // closed, so the label is not set.
-                    if( serialPort.IsOpen == isConfigurationEnabled ) {
+                    if( serialPort.IsOpen ) {
                         labelConnectionStatus.Text = "接続中";
                     } //if
                 } // if
@@ -623,9 +620,8 @@ namespace SerialCommSample {
         private void buttonDisconnect_Click(object sender, EventArgs e) {
             // A port that is already closed is not closed again. The label is updated only when
             // the port reports that it is closed.
-            bool isConfigurationEnabled = true;
             // シリアルポートが開いていたら閉じます。
-            if( serialPort.IsOpen == isConfigurationEnabled ) { serialPort.Close(); }
+            if( serialPort.IsOpen ) { serialPort.Close(); }
 
             // ラベルのテキストを変更します。
             if( serialPort.IsOpen == false ) { labelConnectionStatus.Text = "切断中"; }
@@ -664,8 +660,6 @@ namespace SerialCommSample {
         /// thread cannot deadlock with this handler.
         /// </summary>
         private void serialPort_DataReceived( object sender, System.IO.Ports.SerialDataReceivedEventArgs e ) {
-            bool isConfigurationEnabled = true;
-
             // 変数を宣言します。
             string recieveData = null;
             SerialDataRecievedDelegate SerialDataRecieved_Delegate = null;
@@ -680,7 +674,7 @@ namespace SerialCommSample {
             recieveData = serialPort.ReadExisting();
 
             // シリアルポートが開いていたらフォームを制御します。
-            if( serialPort.IsOpen == isConfigurationEnabled ) {
+            if( serialPort.IsOpen ) {
                 // Each chunk is appended as it arrives. A reply is passed to the UI only when a
                 // single read returns exactly "\r" or exactly "\n". If the terminator comes in the
                 // same chunk as other text, the reply stays in the buffer and is shown with the
@@ -719,14 +713,13 @@ namespace SerialCommSample {
         //送信ボタン
         private void button1_Click(object sender, EventArgs e) {
             //変数宣言
-            bool isConfigurationEnabled = true;
             // The text box content is sent as typed. It is not checked, and "\r\n" is appended as
             // the line terminator.
             string tb = null;
             string dateToString = null;
 
             //COMが接続中なら送信
-            if( serialPort.IsOpen == isConfigurationEnabled ) {
+            if( serialPort.IsOpen ) {
                 //代入＋改行コード挿入
                 tb = textTransmit.Text + "\r\n";
 
