@@ -640,17 +640,15 @@ namespace SerialCommSample {
         /// </summary>
         private void SerialDataRecieved( string recvData ) {
             //変数宣言
-            string qtTopDataRecieved = null;
             string dateToString = null;
 
             // 受け取った文字列をテキストボックスに表示
-            qtTopDataRecieved = recvData;
-            textRecieved.Text = qtTopDataRecieved;
+            textRecieved.Text = recvData;
 
             dateToString = getDateToString();
 
             //リストビュー１番上に受信文字列を表示
-            this.List1.Items.Insert( 0, dateToString + "  : 受信 : " + qtTopDataRecieved );
+            this.List1.Items.Insert( 0, dateToString + "  : 受信 : " + recvData );
             
         }
 
