@@ -823,7 +823,6 @@ namespace SerialCommSample {
             textTransmit.Text = "INP ON";
         }
 
-        [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
         protected override void Dispose(bool disposing) {
             if (disposing) {
                 // The serial port was created with the components container, so disposing the
